@@ -1,0 +1,3 @@
+namespace GarlaTo.Host.Models;
+
+public enum UpdatePolicy { Optional, Mandatory, Windowed }
